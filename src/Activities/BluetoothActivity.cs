@@ -12,7 +12,6 @@ using Android.Support.V4.App;
 using System.Globalization;
 using Android.Graphics;
 using Java.Util;
-using Java.IO;
 
 namespace Airsoftandroidappv2.Activities
 {

@@ -7,21 +7,13 @@ using Airsoftandroidappv2.Model;
 using Android.Content;
 using Android.Database;
 using Android.Provider;
-using Android.Hardware;
-using Android.Support.V4.Content;
-using Android.Content.PM;
 using Android.Support.V4.App;
 using Android.Util;
-using Android.Support.V4.View;
 using Android.Views;
 using Android.Graphics.Drawables;
 using Android.Graphics;
-using Android.Graphics.Drawables.Shapes;
 using Java.Util;
-using static Android.Icu.Text.ListFormatter;
-using XamarinAndroid;
 using Android.Gms.Maps.Model;
-using XamarinAndroid.overlays;
 
 namespace Airsoftandroidappv2.Activities
 {

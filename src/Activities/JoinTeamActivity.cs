@@ -1,19 +1,15 @@
 using Android.App;
 using Android.Content;
 using Android.Database;
-using Android.Database.Sqlite;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Airsoftandroidappv2.Helpers;
 using Airsoftandroidappv2.Model;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using Android.Util;
-using static Android.Icu.Text.ListFormatter;
-using static Android.Provider.UserDictionary;
 using static Android.Views.ViewGroup;
 
 namespace Airsoftandroidappv2.Activities

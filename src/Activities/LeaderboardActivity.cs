@@ -1,25 +1,17 @@
 using Android.App;
 using Android.Content;
 using Android.Database;
-using Android.Database.Sqlite;
 using Android.OS;
 using Android.Runtime;
-using Android.Text;
 using Android.Views;
 using Android.Widget;
-using Airsoftandroidappv2.Helpers;
 using System;
 using System.Collections.Generic;
 using static Android.Views.ViewGroup;
-using Android.Support.V4.Widget;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using Android.Media;
 using Android.Graphics;
-using Java.Nio;
-using Android.Graphics.Drawables.Shapes;
 using Airsoftandroidappv2.Model;
-using Android.Support.V4.Graphics.Drawable;
 
 namespace Airsoftandroidappv2.Activities
 {

@@ -5,7 +5,6 @@ using Android.Graphics.Drawables;
 using Android.Locations;
 using Android.OS;
 using Android.Preferences;
-using Android.Text;
 using Android.Util;
 using Android.Views;
 using Android.Widget;

@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.OS;
 using Android.Support.V4.App;
-using Android.Support.V4.View;
 using Android.Widget;
 using Android.Graphics;
 using Airsoftandroidappv2.Model;

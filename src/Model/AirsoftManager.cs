@@ -5,17 +5,13 @@ using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
-using Android.Content.PM;
 using Android.Graphics;
 using Airsoftandroidappv2.Activities;
-using Airsoftandroidappv2.Fragments;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Blob;
 using Newtonsoft.Json;
 using Console = System.Console;
 using Exception = System.Exception;
-using IntentFlags = global::Android.Content.IntentFlags;
-using Object = Java.Lang.Object;
 
 
 namespace Airsoftandroidappv2.Model
@@ -23,6 +19,9 @@ namespace Airsoftandroidappv2.Model
     
     public class AirsoftManager
     {
+        // The backend's base URL and the blob storage's connection string, each overridable by an environment variable.
+        static readonly string Api = Environment.GetEnvironmentVariable("AIRSOFT_API") ?? "https://functions.example/api";
+        static readonly string Storage = Environment.GetEnvironmentVariable("AIRSOFT_STORAGE") ?? "DefaultEndpointsProtocol=https;AccountName=profilestorage;AccountKey=STORAGE_ACCOUNT_KEY;BlobEndpoint=https://profilestorage.example/;";
 
        
         static HttpClient GetClient()
@@ -43,7 +42,7 @@ namespace Airsoftandroidappv2.Model
             userinfo = new Users();
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/user/{username}?code=FUNCTION_KEY";
+                string url = $"{Api}/user/{username}?code=FUNCTION_KEY";
 
                 try
                 {
@@ -70,7 +69,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/user/{username}?code=FUNCTION_KEY";
+                string url = $"{Api}/user/{username}?code=FUNCTION_KEY";
 
                 try
                 {
@@ -119,12 +118,12 @@ namespace Airsoftandroidappv2.Model
 
                 if (KmOrFlag == false)
                 {
-                    url = $"https://functions.example/api/users/leaderboard/km/?code=FUNCTION_KEY";
+                    url = $"{Api}/users/leaderboard/km/?code=FUNCTION_KEY";
 
                 }
                 else
                 {
-                    url = $"https://functions.example/api/users/leaderboard/flag/?code=FUNCTION_KEY";
+                    url = $"{Api}/users/leaderboard/flag/?code=FUNCTION_KEY";
 
                 }
 
@@ -151,7 +150,7 @@ namespace Airsoftandroidappv2.Model
             var data = new List<TeamGameData>();
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/Games/?code=FUNCTION_KEY";
+                string url = $"{Api}/Games/?code=FUNCTION_KEY";
 
                 string result = await client.GetStringAsync(url);
 
@@ -168,7 +167,7 @@ namespace Airsoftandroidappv2.Model
             var data = new List<TeamGameData>();
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/TeamsInGame/{GameID}?code=FUNCTION_KEY";
+                string url = $"{Api}/TeamsInGame/{GameID}?code=FUNCTION_KEY";
 
 
                 string result = await client.GetStringAsync(url);
@@ -204,7 +203,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/UsersInTeams/{ids}?code=FUNCTION_KEY";
+                string url = $"{Api}/UsersInTeams/{ids}?code=FUNCTION_KEY";
 
                 try
                 {
@@ -235,7 +234,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/teams/users/{teamid.ToString()}?code=FUNCTION_KEY";
+                string url = $"{Api}/teams/users/{teamid.ToString()}?code=FUNCTION_KEY";
 
                 try
                 {
@@ -273,7 +272,7 @@ namespace Airsoftandroidappv2.Model
             string ids = "";
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/Team/{UserID.ToString()}?code=FUNCTION_KEY";
+                string url = $"{Api}/Team/{UserID.ToString()}?code=FUNCTION_KEY";
 
                 try
                 {
@@ -305,7 +304,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/UsersInTeams/{ids}?code=FUNCTION_KEY";
+                string url = $"{Api}/UsersInTeams/{ids}?code=FUNCTION_KEY";
 
                 try
                 {
@@ -349,7 +348,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = "https://functions.example/api/User/?code=FUNCTION_KEY";
+                string url = $"{Api}/User/?code=FUNCTION_KEY";
 
                 try
                 {
@@ -382,7 +381,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = "https://functions.example/api/Team/?code=FUNCTION_KEY";
+                string url = $"{Api}/Team/?code=FUNCTION_KEY";
 
                 var response = await
                     client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(newTeam), Encoding.UTF8, "application/json"));
@@ -407,7 +406,7 @@ namespace Airsoftandroidappv2.Model
             using (HttpClient client = GetClient())
             {
                 string url =
-                    $"https://functions.example/api/Game/Team?code=FUNCTION_KEY";
+                    $"{Api}/Game/Team?code=FUNCTION_KEY";
 
                 var teamgameresponse = await client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(teamgame), Encoding.UTF8, "application/json"));
 
@@ -432,7 +431,7 @@ namespace Airsoftandroidappv2.Model
             using (HttpClient client = GetClient())
             {
                 string url =
-                    $"https://functions.example/api/Location?code=FUNCTION_KEY";
+                    $"{Api}/Location?code=FUNCTION_KEY";
 
                 await client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(location), Encoding.UTF8, "application/json"));
 
@@ -452,7 +451,7 @@ namespace Airsoftandroidappv2.Model
             using (HttpClient client = GetClient())
             {
                 string url =
-                    $@"https://functions.example/api/team/user/?code=FUNCTION_KEY";
+                    $@"{Api}/team/user/?code=FUNCTION_KEY";
 
                 var response = await client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(usertoteam), Encoding.UTF8, "application/json"));
 
@@ -479,7 +478,7 @@ namespace Airsoftandroidappv2.Model
             using (HttpClient client = GetClient())
             {
                 string url =
-                    $@"https://functions.example/api/User/?code=FUNCTION_KEY";
+                    $@"{Api}/User/?code=FUNCTION_KEY";
 
                 var response = await client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(user), Encoding.UTF8, "application/json"));
                  json = await response.Content.ReadAsStringAsync();
@@ -504,7 +503,7 @@ namespace Airsoftandroidappv2.Model
             using (HttpClient client = GetClient())
             {
                 string url =
-                    $@"https://functions.example/api/Game/?code=FUNCTION_KEY";
+                    $@"{Api}/Game/?code=FUNCTION_KEY";
 
                 var response = await client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(usertoteam), Encoding.UTF8, "application/json"));
 
@@ -533,7 +532,7 @@ namespace Airsoftandroidappv2.Model
             using (HttpClient client = GetClient())
             {
                 string url =
-                    $@"https://functions.example/api/user/username/?code=FUNCTION_KEY";
+                    $@"{Api}/user/username/?code=FUNCTION_KEY";
 
                 var response = await client.PutAsync(url, new StringContent(JsonConvert.SerializeObject(user), Encoding.UTF8, "application/json"));
                  json = await response.Content.ReadAsStringAsync();
@@ -561,7 +560,7 @@ namespace Airsoftandroidappv2.Model
             using (HttpClient client = GetClient())
             {
                 string url =
-                    $@"https://functions.example/api/user/password?code=FUNCTION_KEY";
+                    $@"{Api}/user/password?code=FUNCTION_KEY";
 
                 var response = await client.PutAsync(url, new StringContent(JsonConvert.SerializeObject(user), Encoding.UTF8, "application/json"));
 
@@ -589,7 +588,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/Location/{userid}?code=FUNCTION_KEY";
+                string url = $"{Api}/Location/{userid}?code=FUNCTION_KEY";
 
                 string result = await client.GetStringAsync(url);
 
@@ -608,7 +607,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/Locations/{userid.ToString()}?code=FUNCTION_KEY";
+                string url = $"{Api}/Locations/{userid.ToString()}?code=FUNCTION_KEY";
 
                 string result = await client.GetStringAsync(url);
 
@@ -637,7 +636,7 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = $"https://functions.example/api/location/km/{userID}?code=FUNCTION_KEY";
+                string url = $"{Api}/location/km/{userID}?code=FUNCTION_KEY";
 
                 var response = await client.PutAsync(url, new StringContent(JsonConvert.SerializeObject(user), Encoding.UTF8, "application/json"));
 
@@ -654,7 +653,7 @@ namespace Airsoftandroidappv2.Model
 
          
 
-            CloudStorageAccount storageAccount = CloudStorageAccount.Parse("DefaultEndpointsProtocol=https;AccountName=profilestorage;AccountKey=STORAGE_ACCOUNT_KEY;BlobEndpoint=https://profilestorage.example/;");
+            CloudStorageAccount storageAccount = CloudStorageAccount.Parse(Storage);
             CloudBlobClient blobClient = storageAccount.CreateCloudBlobClient();
             CloudBlobContainer container = blobClient.GetContainerReference("profile");
 
@@ -672,7 +671,7 @@ namespace Airsoftandroidappv2.Model
 
 
 
-            CloudStorageAccount storageAccount = CloudStorageAccount.Parse("DefaultEndpointsProtocol=https;AccountName=profilestorage;AccountKey=STORAGE_ACCOUNT_KEY;BlobEndpoint=https://profilestorage.example/;");
+            CloudStorageAccount storageAccount = CloudStorageAccount.Parse(Storage);
             CloudBlobClient blobClient = storageAccount.CreateCloudBlobClient();
             CloudBlobContainer container = blobClient.GetContainerReference("profile");
 
@@ -740,7 +739,7 @@ namespace Airsoftandroidappv2.Model
         {
             Dictionary<string, Bitmap> blobDictionary = new Dictionary<string, Bitmap>();
 
-            CloudStorageAccount storageAccount = CloudStorageAccount.Parse("DefaultEndpointsProtocol=https;AccountName=profilestorage;AccountKey=STORAGE_ACCOUNT_KEY;BlobEndpoint=https://profilestorage.example/;");
+            CloudStorageAccount storageAccount = CloudStorageAccount.Parse(Storage);
             CloudBlobClient blobClient = storageAccount.CreateCloudBlobClient();
             CloudBlobContainer container = blobClient.GetContainerReference("profile");
 
