@@ -153,6 +153,21 @@ namespace Airsoftandroidappv2 {
 			// aapt resource value: 0x7f020029
 			public const int notify_panel_notification_icon_bg = 2130837545;
 			
+			// aapt resource value: 0x7f02002c
+			public const int addbutton = 2130837548;
+			
+			// aapt resource value: 0x7f02002d
+			public const int avataravd = 2130837549;
+			
+			// aapt resource value: 0x7f02002e
+			public const int connect = 2130837550;
+			
+			// aapt resource value: 0x7f02002f
+			public const int directionsarrow = 2130837551;
+			
+			// aapt resource value: 0x7f020030
+			public const int icons8womanlook100 = 2130837552;
+			
 			static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues ();
@@ -685,6 +700,129 @@ namespace Airsoftandroidappv2 {
 			// aapt resource value: 0x7f0b000e
 			public const int wide = 2131427342;
 			
+			// aapt resource value: 0x7f0b0054
+			public const int BLEButton = 2131427412;
+			
+			// aapt resource value: 0x7f0b0055
+			public const int ButtonLogin = 2131427413;
+			
+			// aapt resource value: 0x7f0b0056
+			public const int ButtonMakeTeam = 2131427414;
+			
+			// aapt resource value: 0x7f0b0057
+			public const int ButtonRegister = 2131427415;
+			
+			// aapt resource value: 0x7f0b0058
+			public const int ButtonStartLobby = 2131427416;
+			
+			// aapt resource value: 0x7f0b0059
+			public const int ColorSelect = 2131427417;
+			
+			// aapt resource value: 0x7f0b005a
+			public const int ConnectionDoneButton = 2131427418;
+			
+			// aapt resource value: 0x7f0b005b
+			public const int Createteambutton = 2131427419;
+			
+			// aapt resource value: 0x7f0b005c
+			public const int EditTextPassword = 2131427420;
+			
+			// aapt resource value: 0x7f0b005d
+			public const int EditTextUsername = 2131427421;
+			
+			// aapt resource value: 0x7f0b005e
+			public const int JoinGameBtn = 2131427422;
+			
+			// aapt resource value: 0x7f0b005f
+			public const int JoinTeamButton = 2131427423;
+			
+			// aapt resource value: 0x7f0b0060
+			public const int KmOrFlag = 2131427424;
+			
+			// aapt resource value: 0x7f0b0061
+			public const int Layout123 = 2131427425;
+			
+			// aapt resource value: 0x7f0b0062
+			public const int Leaderboard = 2131427426;
+			
+			// aapt resource value: 0x7f0b0063
+			public const int LeaderboardMainButton = 2131427427;
+			
+			// aapt resource value: 0x7f0b0064
+			public const int LogoutMainButton = 2131427428;
+			
+			// aapt resource value: 0x7f0b0065
+			public const int MakeNewGameButton = 2131427429;
+			
+			// aapt resource value: 0x7f0b0066
+			public const int MakeNewTeamButton = 2131427430;
+			
+			// aapt resource value: 0x7f0b0067
+			public const int NewGameBtn = 2131427431;
+			
+			// aapt resource value: 0x7f0b0068
+			public const int ProfielMainButton = 2131427432;
+			
+			// aapt resource value: 0x7f0b0069
+			public const int ProfilePicture = 2131427433;
+			
+			// aapt resource value: 0x7f0b006a
+			public const int RadarMainButton = 2131427434;
+			
+			// aapt resource value: 0x7f0b006b
+			public const int SecondLayout = 2131427435;
+			
+			// aapt resource value: 0x7f0b006c
+			public const int Theamslineair = 2131427436;
+			
+			// aapt resource value: 0x7f0b006d
+			public const int ToolbarHome = 2131427437;
+			
+			// aapt resource value: 0x7f0b006e
+			public const int Username = 2131427438;
+			
+			// aapt resource value: 0x7f0b006f
+			public const int buttonRegisterUser = 2131427439;
+			
+			// aapt resource value: 0x7f0b0070
+			public const int connectImageView = 2131427440;
+			
+			// aapt resource value: 0x7f0b0071
+			public const int imageViewSettings = 2131427441;
+			
+			// aapt resource value: 0x7f0b0072
+			public const int linLayTeams = 2131427442;
+			
+			// aapt resource value: 0x7f0b0073
+			public const int newPassword = 2131427443;
+			
+			// aapt resource value: 0x7f0b0074
+			public const int newPasswordCheck = 2131427444;
+			
+			// aapt resource value: 0x7f0b0075
+			public const int newUsername = 2131427445;
+			
+			// aapt resource value: 0x7f0b0076
+			public const int passwordRegister = 2131427446;
+			
+			// aapt resource value: 0x7f0b0077
+			public const int passwordRegisterRe = 2131427447;
+			
+			// aapt resource value: 0x7f0b0078
+			public const int teamnameEditText = 2131427448;
+			
+			// aapt resource value: 0x7f0b0079
+			public const int toolbar1 = 2131427449;
+			
+			// aapt resource value: 0x7f0b007a
+			public const int updateSettings = 2131427450;
+			
+			// aapt resource value: 0x7f0b007b
+			public const int usernameRegister = 2131427451;
+			
+			// aapt resource value: 0x7f0b007c
+			public const int usernameSettings = 2131427452;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues ();
@@ -784,6 +922,33 @@ namespace Airsoftandroidappv2 {
 			
 			// aapt resource value: 0x7f04001c
 			public const int toolbar = 2130968604;
+			
+			// aapt resource value: 0x7f04001d
+			public const int CreateTeamDialog = 2130968605;
+			
+			// aapt resource value: 0x7f04001e
+			public const int Home = 2130968606;
+			
+			// aapt resource value: 0x7f04001f
+			public const int JoinGame = 2130968607;
+			
+			// aapt resource value: 0x7f040020
+			public const int Login = 2130968608;
+			
+			// aapt resource value: 0x7f040021
+			public const int NewGame = 2130968609;
+			
+			// aapt resource value: 0x7f040022
+			public const int ProfileActivity = 2130968610;
+			
+			// aapt resource value: 0x7f040023
+			public const int RadarActivity = 2130968611;
+			
+			// aapt resource value: 0x7f040024
+			public const int TeamActivity = 2130968612;
+			
+			// aapt resource value: 0x7f040025
+			public const int registerLayout = 2130968613;
 			
 			static Layout()
 			{
@@ -934,6 +1099,9 @@ namespace Airsoftandroidappv2 {
 			
 			// aapt resource value: 0x7f08000a
 			public const int Widget_Compat_NotificationActionText = 2131230730;
+			
+			// aapt resource value: 0x7f08000d
+			public const int FullScreenDialogStyle = 2131230733;
 			
 			static Style()
 			{
@@ -1166,6 +1334,9 @@ namespace Airsoftandroidappv2 {
 			
 			// aapt resource value: 0x7f0c0001
 			public const int top_menus_home = 2131492865;
+			
+			// aapt resource value: 0x7f0c0002
+			public const int form_menu_items = 2131492866;
 			
 			static Menu()
 			{
