@@ -69,8 +69,7 @@ namespace Airsoftandroidappv2.Activities
                 TextView UsernameText = new TextView(this);
                 TextView KmScore = new TextView(this);
 
-                // Only the unit suffix differs between the two modes. The value comes from
-                // KmWalked either way.
+                // Km mode shows KmWalked, flag mode SecondsAtFlag.
                 if (!KmOrFlag)
                 {
                     ScoreText.Text = (count + 1).ToString();
@@ -81,7 +80,7 @@ namespace Airsoftandroidappv2.Activities
                 {
                     ScoreText.Text = (count + 1).ToString();
                     UsernameText.Text = users.Username;
-                    KmScore.Text = users.KmWalked.ToString() + " sec";
+                    KmScore.Text = users.SecondsAtFlag + " sec";
                 }
 
                 ScoreText.TextSize = 24;

@@ -21,7 +21,7 @@ namespace Airsoftandroidappv2.Activities
             // Set our view from the "main" layout resource
             SetContentView(Resource.Layout.Home);
 
-            ISharedPreferences settings = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
+            ISharedPreferences settings = Application.Context.GetSharedPreferences("AirsoftAndroidApp", FileCreationMode.Private);
             string username = settings.GetString("Username", null);
             ActionBar.Title = string.Format("Welcome {0}", username);
             ActionBar.SetBackgroundDrawable(new ColorDrawable(Color.White));

@@ -86,7 +86,8 @@ namespace Airsoftandroidappv2.Activities
                             Toast.MakeText(this, "Saving your settings...", ToastLength.Long).Show();
                             editor.PutString("Username", username);
                             editor.Commit();
-                            await AirsoftManager.RenameBlobAsync(currentusername, username);
+                            await AirsoftManager.RenameBlobAsync(currentusername + "Icon", username + "Icon");
+                            await AirsoftManager.RenameBlobAsync(currentusername + "Normal", username + "Normal");
                         }
                         else {
                             newusername.Error = "Username already exists";

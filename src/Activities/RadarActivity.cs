@@ -41,7 +41,7 @@ namespace Airsoftandroidappv2.Activities
             googleMap.MapType = GoogleMap.MapTypeNormal;
             setSelectedStyle();
 
-            ISharedPreferences settings = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
+            ISharedPreferences settings = Application.Context.GetSharedPreferences("AirsoftAndroidApp", FileCreationMode.Private);
 
             var username = settings.GetString("Username", null);
             var userID = settings.GetString("UserID", null);
@@ -140,7 +140,7 @@ namespace Airsoftandroidappv2.Activities
 
         private async void getDistance()
         {
-            ISharedPreferences settings = PreferenceManager.GetDefaultSharedPreferences(this.ApplicationContext);
+            ISharedPreferences settings = Application.Context.GetSharedPreferences("AirsoftAndroidApp", FileCreationMode.Private);
 
             var username = settings.GetString("Username", null);
 
