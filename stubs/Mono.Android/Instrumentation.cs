@@ -18,8 +18,8 @@ namespace Android.App
     {
         static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         static readonly Thread mainThread = new Thread(Loop) { IsBackground = true, Name = "main" };
-        static int pending;    // UI work queued or running
-        static int operations; // the app's async void handlers still running
+        static int pending; // UI work queued or running
+        static Looper looper = new Looper();
 
         /// <summary>The activities, the top one last.</summary>
         public static readonly List<Activity> Stack = new List<Activity>();
@@ -46,7 +46,7 @@ namespace Android.App
 
         static void Loop()
         {
-            SynchronizationContext.SetSynchronizationContext(new Looper());
+            SynchronizationContext.SetSynchronizationContext(looper);
             foreach (Action action in queue.GetConsumingEnumerable())
             {
                 try
@@ -61,6 +61,8 @@ namespace Android.App
                     Crash = e;
                     Stack.Clear();
                     Dialogs.Clear();
+                    looper = new Looper(); // what the stopped app still had under way is dropped
+                    SynchronizationContext.SetSynchronizationContext(looper);
                     Console.Error.WriteLine("FATAL EXCEPTION: main\n" + e);
                 }
                 finally
@@ -107,7 +109,7 @@ namespace Android.App
         public static bool WaitForIdle(int seconds = 30)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(seconds);
-            while (Volatile.Read(ref pending) > 0 || Volatile.Read(ref operations) > 0)
+            while (Volatile.Read(ref pending) > 0 || Volatile.Read(ref looper.Operations) > 0)
             {
                 if (Crash != null)
                 {
@@ -228,16 +230,25 @@ namespace Android.App
             return true;
         }
 
-        /// <summary>The UI thread's context: posts to the looper and counts the app's running async void handlers.</summary>
+        /// <summary>The UI thread's context for one run of the app: posts to the looper and counts the app's running async void
+        /// handlers. After a crash a new one takes its place, and what is posted to the old one is dropped.</summary>
         sealed class Looper : SynchronizationContext
         {
-            public override void Post(SendOrPostCallback d, object state) => Instrumentation.Post(() => d(state));
+            internal int Operations;
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                if (this == looper)
+                {
+                    Instrumentation.Post(() => d(state));
+                }
+            }
 
             public override void Send(SendOrPostCallback d, object state) => RunOnMainSync(() => d(state));
 
-            public override void OperationStarted() => Interlocked.Increment(ref operations);
+            public override void OperationStarted() => Interlocked.Increment(ref Operations);
 
-            public override void OperationCompleted() => Interlocked.Decrement(ref operations);
+            public override void OperationCompleted() => Interlocked.Decrement(ref Operations);
 
             public override SynchronizationContext CreateCopy() => this;
         }
