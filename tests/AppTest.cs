@@ -77,6 +77,31 @@ namespace Airsoftandroidappv2.Tests
             return user;
         }
 
+        /// <summary>A player, logged in, taps the tracker image while the tracker sends this line.</summary>
+        protected static async Task<Users> ConnectTracker(string line)
+        {
+            Users user = await Player();
+            LogIn(user);
+            string tracker = Path.GetTempFileName();
+            File.WriteAllText(tracker, line + "\n");
+            Environment.SetEnvironmentVariable("HC05", tracker);
+            Start(typeof(BluetoothActivity));
+            Tap(Resource.Id.connectImageView);
+            Assert.Contains("Connected to HC-05", Instrumentation.TakeToasts());
+            return user;
+        }
+
+        /// <summary>Each button opens its screen; back returns.</summary>
+        protected static void OpensEach(params (int Button, Type Screen)[] buttons)
+        {
+            foreach (var (button, screen) in buttons)
+            {
+                Tap(button);
+                Assert.IsType(screen, Top);
+                Instrumentation.Back();
+            }
+        }
+
         /// <summary>Saves the user as logging in does.</summary>
         protected static void LogIn(Users user) =>
             Settings.Edit().PutString("Username", user.Username).PutString("UserID", user.UserID.ToString()).Commit();

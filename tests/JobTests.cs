@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Airsoftandroidappv2.Activities;
@@ -53,15 +52,7 @@ namespace Airsoftandroidappv2.Tests
         [Fact]
         public async Task Tracker_blip_is_stored_as_the_users_location()
         {
-            Users user = await Player();
-            LogIn(user);
-            string tracker = Path.GetTempFileName();
-            File.WriteAllText(tracker, "Blip: (10,200,5),4.4025,51.2194\n");
-            Environment.SetEnvironmentVariable("HC05", tracker);
-            Start(typeof(BluetoothActivity));
-            Tap(Resource.Id.connectImageView);
-
-            Assert.Contains("Connected to HC-05", Instrumentation.TakeToasts());
+            Users user = await ConnectTracker("Blip: (10,200,5),4.4025,51.2194");
             PlayerLocation location = null;
             await Eventually(async () => location = await AirsoftManager.GetLocationData(user.UserID));
             Assert.Equal((51.2194, 4.4025), (location.Latitude, location.Longitude));
@@ -84,12 +75,7 @@ namespace Airsoftandroidappv2.Tests
             Assert.Equal(user.Username, View<TextView>(Resource.Id.Username).Text);
             Assert.Equal(640, ((BitmapDrawable)View<ImageView>(Resource.Id.ProfilePicture).Drawable).Bitmap.Width);
 
-            foreach (var (button, screen) in new[] { (Resource.Id.NewGameBtn, typeof(NewGameActivity)), (Resource.Id.JoinGameBtn, typeof(JoinGameActivity)), (Resource.Id.Leaderboard, typeof(LeaderboardActivity)) })
-            {
-                Tap(button);
-                Assert.IsType(screen, Top);
-                Instrumentation.Back();
-            }
+            OpensEach((Resource.Id.NewGameBtn, typeof(NewGameActivity)), (Resource.Id.JoinGameBtn, typeof(JoinGameActivity)), (Resource.Id.Leaderboard, typeof(LeaderboardActivity)));
             Assert.True(Instrumentation.Menu("Settings"));
             Idle();
             Assert.IsType<ProfileActivity>(Top);
@@ -263,18 +249,11 @@ namespace Airsoftandroidappv2.Tests
             Start(typeof(MainActivity));
             Assert.Equal("Welcome " + user.Username, Top.ActionBar.Title);
 
-            foreach (var (button, screen) in new[]
-            {
+            OpensEach(
                 (Resource.Id.ProfielMainButton, typeof(ProfileActivity)), (Resource.Id.LeaderboardMainButton, typeof(LeaderboardActivity)),
                 (Resource.Id.RadarMainButton, typeof(RadarActivity)), (Resource.Id.MakeNewGameButton, typeof(NewGameActivity)),
                 (Resource.Id.MakeNewTeamButton, typeof(TeamActivity)), (Resource.Id.JoinTeamButton, typeof(JoinGameActivity)),
-                (Resource.Id.BLEButton, typeof(HomeActivity)), (Resource.Id.LogoutMainButton, typeof(LoginActivity)),
-            })
-            {
-                Tap(button);
-                Assert.IsType(screen, Top);
-                Instrumentation.Back();
-            }
+                (Resource.Id.BLEButton, typeof(HomeActivity)), (Resource.Id.LogoutMainButton, typeof(LoginActivity)));
             Assert.Contains("Logging out....", Instrumentation.TakeToasts());
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Airsoftandroidappv2.Activities;
@@ -99,15 +98,7 @@ namespace Airsoftandroidappv2.Tests
         [Fact]
         public async Task A_tracker_line_that_is_not_a_blip_stores_nothing()
         {
-            Users user = await Player();
-            LogIn(user);
-            string tracker = Path.GetTempFileName();
-            File.WriteAllText(tracker, "Ping: (10,200,5),4.4025,51.2194\n");
-            Environment.SetEnvironmentVariable("HC05", tracker);
-            Start(typeof(BluetoothActivity));
-            Tap(Resource.Id.connectImageView);
-            Assert.Contains("Connected to HC-05", Instrumentation.TakeToasts());
-
+            Users user = await ConnectTracker("Ping: (10,200,5),4.4025,51.2194");
             await Task.Delay(6000);
             await Assert.ThrowsAsync<HttpRequestException>(() => AirsoftManager.GetLocationData(user.UserID));
         }

@@ -98,7 +98,5 @@ namespace Java.Util
         }
 
         public static UUID FromString(string uuid) => new UUID(Guid.Parse(uuid));
-
-        public override string ToString() => value.ToString();
     }
 }

@@ -244,13 +244,9 @@ namespace Android.App
                 }
             }
 
-            public override void Send(SendOrPostCallback d, object state) => RunOnMainSync(() => d(state));
-
             public override void OperationStarted() => Interlocked.Increment(ref Operations);
 
             public override void OperationCompleted() => Interlocked.Decrement(ref Operations);
-
-            public override SynchronizationContext CreateCopy() => this;
         }
     }
 }

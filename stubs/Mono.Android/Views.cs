@@ -39,12 +39,9 @@ namespace Android.Views
     {
         public View(Context context)
         {
-            Context = context;
         }
 
         public event EventHandler Click;
-
-        public Context Context { get; }
 
         public int Id { get; set; } = -1;
 
@@ -189,8 +186,6 @@ namespace Android.Views
 
     public interface IMenuItem
     {
-        int ItemId { get; }
-
         string Title { get; }
     }
 
@@ -200,22 +195,18 @@ namespace Android.Views
 
         internal sealed class Item : IMenuItem
         {
-            public int ItemId { get; set; }
-
             public string Title { get; set; }
         }
     }
 
     public class MenuInflater
     {
-        /// <summary>Adds the items of Resources/menu/name.xml, each with its id and title.</summary>
+        /// <summary>Adds the items of Resources/menu/name.xml, each with its title.</summary>
         public void Inflate(int menuRes, IMenu menu)
         {
-            XNamespace android = LayoutInflater.AndroidNamespace;
             foreach (XElement item in XDocument.Load(Resources.File("Menu", menuRes, "menu", ".xml")).Root.Elements("item"))
             {
-                string id = (string)item.Attribute(android + "id");
-                ((Menu)menu).Items.Add(new Menu.Item { ItemId = Resources.Id(id.Substring(id.IndexOf('/') + 1)), Title = (string)item.Attribute(android + "title") });
+                ((Menu)menu).Items.Add(new Menu.Item { Title = (string)item.Attribute(LayoutInflater.AndroidNamespace + "title") });
             }
         }
     }
