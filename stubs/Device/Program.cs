@@ -178,9 +178,10 @@ namespace Device
             }
             Shown.Add(view);
             var line = new StringBuilder($"#{Shown.Count,-3}{new string(' ', depth * 2)}{view.GetType().Name}");
-            if (IdName(view.Id) != null)
+            string id = IdName(view.Id);
+            if (id != null)
             {
-                line.Append(' ').Append(IdName(view.Id));
+                line.Append(' ').Append(id);
             }
             if (view is TextView text)
             {
