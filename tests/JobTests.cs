@@ -177,7 +177,7 @@ namespace Airsoftandroidappv2.Tests
         }
 
         [Fact]
-        public void Leaderboard_ranks_by_km_and_by_seconds_at_the_flag()
+        public async Task Leaderboard_ranks_by_km_and_by_seconds_at_the_flag()
         {
             Start(typeof(LeaderboardActivity));
             string[] Rows() => Children(Resource.Id.Leaderboard).Take(9).Select(v => ((TextView)v).Text).ToArray();
@@ -187,6 +187,10 @@ namespace Airsoftandroidappv2.Tests
             Assert.Equal((2, 2), (cell.RowSpec.Start, cell.ColumnSpec.Start));
             Tap(Resource.Id.KmOrFlag);
             Assert.Equal(new[] { "1", "Seed Holder", "900 sec", "2", "Seed Runner", "120 sec", "3", "Seed Walker", "30 sec" }, Rows());
+
+            Users walker = await Player();
+            await AirsoftManager.UpdateDistanceTraveled(walker.UserID.ToString(), 50);
+            Assert.Equal((walker.UserID, 50.0), (await AirsoftManager.GetLeaderboard(false)).Select(u => (u.UserID, u.KmWalked)).First());
         }
 
         [Fact]

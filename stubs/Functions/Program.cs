@@ -89,6 +89,12 @@ api.MapPut("user/password", (User change) => Change(() =>
     user.Password = change.Password;
     return user;
 }));
+api.MapPut("location/km/{userId:guid}", (Guid userId, User change) => Change(() =>
+{
+    User user = state.Users.First(u => u.UserID == userId);
+    user.KmWalked = change.KmWalked;
+    return user;
+}));
 api.MapPost("Team", (Team team) => Change(() => Add(state.Teams, team)));
 api.MapPost("Game", (Game game) => Change(() => Add(state.Games, game)));
 api.MapPost("Game/Team", (GameTeam link) => Change(() => Add(state.GameTeams, link)));
