@@ -212,7 +212,7 @@ namespace Android.Views
     }
 
     /// <summary>Builds the views of Resources/layout/name.axml: each element becomes the view class of its tag (a fragment, of its
-    /// class attribute), with android:id, android:text and android:visibility read.</summary>
+    /// class attribute), with android:id, android:text (a ToggleButton's textOn and textOff) and android:visibility read.</summary>
     static class LayoutInflater
     {
         internal static readonly XNamespace AndroidNamespace = "http://schemas.android.com/apk/res/android";
@@ -235,6 +235,12 @@ namespace Android.Views
             if (view is TextView textView)
             {
                 textView.Text = (string)element.Attribute(AndroidNamespace + "text");
+            }
+            if (view is ToggleButton toggle)
+            {
+                toggle.TextOn = (string)element.Attribute(AndroidNamespace + "textOn");
+                toggle.TextOff = (string)element.Attribute(AndroidNamespace + "textOff");
+                toggle.Checked = false; // a new toggle is unchecked and shows textOff
             }
             switch ((string)element.Attribute(AndroidNamespace + "visibility"))
             {

@@ -28,10 +28,15 @@ namespace Android.Widget
         {
         }
 
+        /// <summary>Setting the text drops the error set before it, as Android does.</summary>
         public string Text
         {
             get => text;
-            set => text = value ?? "";
+            set
+            {
+                text = value ?? "";
+                Error = null;
+            }
         }
 
         public string Error { get; set; }
@@ -77,7 +82,22 @@ namespace Android.Widget
         {
         }
 
-        public bool Checked { get; set; }
+        bool isChecked;
+
+        public string TextOn { get; set; }
+
+        public string TextOff { get; set; }
+
+        /// <summary>Shows TextOn while checked and TextOff while not.</summary>
+        public bool Checked
+        {
+            get => isChecked;
+            set
+            {
+                isChecked = value;
+                Text = value ? TextOn : TextOff;
+            }
+        }
 
         /// <summary>Flips Checked before the Click handlers run, as a compound button does.</summary>
         public override bool PerformClick()
