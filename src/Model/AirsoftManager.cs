@@ -69,12 +69,14 @@ namespace Airsoftandroidappv2.Model
 
             using (HttpClient client = GetClient())
             {
-                string url = $"{Api}/user/{username}?code=FUNCTION_KEY";
+                // The backend checks the password and answers the user without it, or fails.
+                string url = $"{Api}/user/login?code=FUNCTION_KEY";
 
                 try
                 {
-
-                    string result = await client.GetStringAsync(url);
+                    Users login = new Users() { Username = username, Password = SHA256StringHash(password) };
+                    var response = await client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(login), Encoding.UTF8, "application/json"));
+                    string result = await response.EnsureSuccessStatusCode().Content.ReadAsStringAsync();
 
 
                     userinfo = JsonConvert.DeserializeObject<Users>(result);
@@ -92,9 +94,7 @@ namespace Airsoftandroidappv2.Model
 
 
 
-            string HashedPassword = SHA256StringHash(password);
-
-            if (HashedPassword == userinfo.Password)
+            if (userinfo.UserID != Guid.Empty)
             {
                 return userinfo;
             }
@@ -299,6 +299,7 @@ namespace Airsoftandroidappv2.Model
                 }
                 catch (Exception ex)
                 {
+                    return y;
                 }
             }
 
@@ -660,8 +661,21 @@ namespace Airsoftandroidappv2.Model
             CloudBlob oldblob = container.GetBlobReference($"{OldUsername}.jpg");
             CloudBlob newblob = container.GetBlobReference($"{NewUsername}.jpg");
 
+            // A user with no picture has none to rename; the old one goes once its copy has arrived.
+            if (!await oldblob.ExistsAsync())
+            {
+                return;
+            }
             await newblob.StartCopyAsync(oldblob.Uri);
-            await oldblob.DeleteAsync();
+            while (newblob.CopyState.Status == CopyStatus.Pending)
+            {
+                await Task.Delay(500);
+                await newblob.FetchAttributesAsync();
+            }
+            if (newblob.CopyState.Status == CopyStatus.Success)
+            {
+                await oldblob.DeleteAsync();
+            }
 
             
         }
@@ -698,6 +712,7 @@ namespace Airsoftandroidappv2.Model
                     BitmapFactory.DecodeFile(URI, opt),
                     80, 80, false);
                 bmap.Compress(Bitmap.CompressFormat.Jpeg, 80, stream);
+                bmap.Recycle();
                 byte[] bitmapData = stream.ToArray();
 
 
@@ -717,6 +732,7 @@ namespace Airsoftandroidappv2.Model
 
                 
                 bmap2.Compress(Bitmap.CompressFormat.Jpeg, 80, stream2);
+                bmap2.Recycle();
                 byte[] bitmapData2 = stream2.ToArray();
 
                 await blob2.UploadFromByteArrayAsync(bitmapData2, 0, bitmapData2.Length);
@@ -725,7 +741,7 @@ namespace Airsoftandroidappv2.Model
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
 
@@ -765,6 +781,7 @@ namespace Airsoftandroidappv2.Model
 
 
 
+        // The form in which a password travels to the backend, which stores it only salted and stretched.
         public static string SHA256StringHash(string input)
 
         {

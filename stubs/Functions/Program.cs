@@ -1,14 +1,22 @@
 // Stand-in for the app's Azure Functions backend, which cannot be had here: every route that AirsoftManager calls,
 // with the same bodies, doing the real work. Usage: Functions <port> <data.json>. It listens on 127.0.0.1; its state
 // is loaded from the data file when that file exists and written back after each change. Routes are case-insensitive
-// and the `code` query value is ignored. Rows keep ids; names are joined at query time.
+// and the `code` query value is ignored. Rows keep ids; names are joined at query time. A password (as the app sends it)
+// is stored only as a salted PBKDF2 hash, checked here at login, and no answer holds it; a data file with unsalted
+// ones is still read, each hashed at start.
 using System.Globalization;
+using System.Security.Cryptography;
 using System.Text.Json;
 
 var json = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, WriteIndented = true };
 string file = args[1];
 State state = File.Exists(file) ? JsonSerializer.Deserialize<State>(File.ReadAllText(file), json) : new State();
 object gate = new object();
+const int Iterations = 600000;
+foreach (User user in state.Users.Where(u => u.Password?.Contains(':') == false))
+{
+    user.Password = Hash(user.Password);
+}
 
 var builder = WebApplication.CreateSlimBuilder();
 builder.Logging.ClearProviders();
@@ -53,9 +61,12 @@ static double Seconds(string value) =>
     double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds) ? seconds
     : TimeSpan.TryParse(value, CultureInfo.InvariantCulture, out TimeSpan time) ? time.TotalSeconds : 0;
 
-api.MapGet("user/{username}", (string username) => Read(() => state.Users.FirstOrDefault(u => u.Username == username)));
-api.MapGet("users/leaderboard/km", () => Read(() => state.Users.OrderByDescending(u => u.KmWalked).ToList()));
-api.MapGet("users/leaderboard/flag", () => Read(() => state.Users.OrderByDescending(u => Seconds(u.SecondsAtFlag)).ToList()));
+static object Public(User user) => user == null ? null : new { user.UserID, user.Username, user.KmWalked, user.SecondsAtFlag };
+
+api.MapGet("user/{username}", (string username) => Read(() => Public(state.Users.FirstOrDefault(u => u.Username == username))));
+api.MapPost("user/login", (User login) => Read(() => Public(state.Users.FirstOrDefault(u => u.Username == login.Username && Verify(u.Password, login.Password)))));
+api.MapGet("users/leaderboard/km", () => Read(() => state.Users.OrderByDescending(u => u.KmWalked).Select(Public).ToList()));
+api.MapGet("users/leaderboard/flag", () => Read(() => state.Users.OrderByDescending(u => Seconds(u.SecondsAtFlag)).Select(Public).ToList()));
 api.MapGet("Games", () => Read(() => TeamsOfGames(g => g.IsActive && g.Date.Date == DateTime.Today).ToList()));
 api.MapGet("TeamsInGame/{gameId:guid}", (Guid gameId) => Read(() => TeamsOfGames(g => g.GameID == gameId).ToList()));
 api.MapGet("teams/users/{teamId:guid}", (Guid teamId) => Read(() => Members(m => m.TeamID == teamId).ToList()));
@@ -70,8 +81,9 @@ api.MapPost("User", (User user) => Change(() =>
     {
         return "Username exists";
     }
+    user.Password = Hash(user.Password);
     state.Users.Add(user);
-    return user;
+    return Public(user);
 }));
 api.MapPut("user/username", (User change) => Change(() =>
 {
@@ -81,19 +93,19 @@ api.MapPut("user/username", (User change) => Change(() =>
     }
     User user = state.Users.First(u => u.UserID == change.UserID);
     user.Username = change.Username;
-    return user;
+    return Public(user);
 }));
 api.MapPut("user/password", (User change) => Change(() =>
 {
     User user = state.Users.First(u => u.UserID == change.UserID);
-    user.Password = change.Password;
-    return user;
+    user.Password = Hash(change.Password);
+    return Public(user);
 }));
 api.MapPut("location/km/{userId:guid}", (Guid userId, User change) => Change(() =>
 {
     User user = state.Users.First(u => u.UserID == userId);
     user.KmWalked = change.KmWalked;
-    return user;
+    return Public(user);
 }));
 api.MapPost("Team", (Team team) => Change(() => Add(state.Teams, team)));
 api.MapPost("Game", (Game game) => Change(() => Add(state.Games, game)));
@@ -106,6 +118,20 @@ api.MapPost("Location", (Location location) => Change(() =>
 }));
 
 app.Run($"http://127.0.0.1:{args[0]}");
+
+// salt:hash, both base64: PBKDF2-HMAC-SHA256 with a random 16-byte salt
+static string Hash(string password)
+{
+    byte[] salt = RandomNumberGenerator.GetBytes(16);
+    return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(Rfc2898DeriveBytes.Pbkdf2(password ?? "", salt, Iterations, HashAlgorithmName.SHA256, 32));
+}
+
+static bool Verify(string stored, string password)
+{
+    string[] parts = stored.Split(':');
+    byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password ?? "", Convert.FromBase64String(parts[0]), Iterations, HashAlgorithmName.SHA256, 32);
+    return CryptographicOperations.FixedTimeEquals(hash, Convert.FromBase64String(parts[1]));
+}
 
 static T Add<T>(List<T> rows, T row)
 {

@@ -65,6 +65,8 @@ namespace Android.Graphics
             Image.SaveAsJpeg(stream, new JpegEncoder { Quality = quality });
             return true;
         }
+
+        public void Recycle() => Image.Dispose();
     }
 
     public static class BitmapFactory
