@@ -21,7 +21,7 @@ namespace Airsoftandroidappv2.Tests
     /// that tests/run starts.</summary>
     public abstract class AppTest
     {
-        protected static readonly string PictureFile = MakePicture();
+        protected static readonly string PictureFile = MakePicture(640, 480);
 
         protected static ISharedPreferences Settings => Application.Context.GetSharedPreferences("AirsoftAndroidApp", FileCreationMode.Private);
 
@@ -67,7 +67,7 @@ namespace Airsoftandroidappv2.Tests
         /// <summary>A registered user with these locations, the last the latest.</summary>
         protected static async Task<Users> Player(params (double Latitude, double Longitude)[] locations)
         {
-            string name = Unique("player");
+            string name = Unique("{player}");
             await AirsoftManager.PostUser(name, "pw");
             Users user = await AirsoftManager.GetUserInfo(name);
             foreach (var (latitude, longitude) in locations)
@@ -146,10 +146,10 @@ namespace Airsoftandroidappv2.Tests
             }
         }
 
-        static string MakePicture()
+        protected static string MakePicture(int width, int height)
         {
-            string file = Path.Combine(Path.GetTempPath(), "airsoft-picture.png");
-            using var image = new Image<Rgba32>(640, 480, new Rgba32(200, 40, 40));
+            string file = Path.Combine(Path.GetTempPath(), $"airsoft-picture-{width}x{height}.png");
+            using var image = new Image<Rgba32>(width, height, new Rgba32(200, 40, 40));
             image.SaveAsPng(file);
             return file;
         }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Airsoftandroidappv2.Activities;
@@ -8,6 +10,7 @@ using Android.Gms.Maps;
 using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Widget;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Airsoftandroidappv2.Tests
@@ -29,6 +32,17 @@ namespace Airsoftandroidappv2.Tests
             Assert.Equal(name, View<EditText>(Resource.Id.EditTextUsername).Text);
             Assert.Equal("secret", View<EditText>(Resource.Id.EditTextPassword).Text);
             Assert.NotNull(await AirsoftManager.CheckUser(name, "secret"));
+
+            // stored salted: the same password twice gives two hashes, neither the one sent
+            Start(typeof(RegisterActivity));
+            Type(Resource.Id.usernameRegister, name + "2");
+            Type(Resource.Id.passwordRegister, "secret");
+            Type(Resource.Id.passwordRegisterRe, "secret");
+            Tap(Resource.Id.buttonRegisterUser);
+            var stored = JObject.Parse(File.ReadAllText(Environment.GetEnvironmentVariable("AIRSOFT_DATA")))["Users"]
+                .Where(u => ((string)u["Username"]).StartsWith(name)).Select(u => (string)u["Password"]).ToList();
+            Assert.Equal(2, stored.Distinct().Count());
+            Assert.DoesNotContain(AirsoftManager.SHA256StringHash("secret"), stored);
         }
 
         [Fact]
@@ -47,18 +61,25 @@ namespace Airsoftandroidappv2.Tests
             Assert.IsType<BluetoothActivity>(Top);
             Assert.Equal(user.UserID.ToString(), Settings.GetString("UserID", null));
             Assert.Equal(user.Username, Settings.GetString("Username", null));
+            Assert.Null(Settings.GetString("Password", null));
+            Assert.Null((await AirsoftManager.GetUserInfo(user.Username)).Password);
         }
 
         [Fact]
         public async Task Tracker_blip_is_stored_as_the_users_location()
         {
-            Users user = await ConnectTracker("Blip: (10,200,5),4.4025,51.2194");
-            PlayerLocation location = null;
-            await Eventually(async () => location = await AirsoftManager.GetLocationData(user.UserID));
-            Assert.Equal((51.2194, 4.4025), (location.Latitude, location.Longitude));
+            Users user = await ConnectTracker("Blip: (10,200,5),4.4025,51.2194\nBlip: (1,2,3),4.403,51.22");
+            List<PlayerLocation> locations = null;
+            await Eventually(async () => Assert.Equal(2, (locations = await AirsoftManager.GetLatest2Locations(user.UserID)).Count));
+            Assert.Equal(new[] { (51.22, 4.403), (51.2194, 4.4025) }, locations.Select(l => (l.Latitude, l.Longitude)));
 
             Tap(Resource.Id.ConnectionDoneButton);
             Assert.IsType<HomeActivity>(Top);
+
+            Environment.SetEnvironmentVariable("HC05", null);
+            Start(typeof(BluetoothActivity));
+            Tap(Resource.Id.connectImageView);
+            Assert.Contains("No paired HC-05 found", Instrumentation.TakeToasts());
         }
 
         [Fact]
@@ -126,7 +147,7 @@ namespace Airsoftandroidappv2.Tests
                 await AirsoftManager.UploadBlobAsync(PictureFile, player.Username);
             }
             string a = Unique("A"), b = Unique("B");
-            var (game, teams) = await Game(user, a, b);
+            var (game, teams) = await Game(user, "{" + a + "}", b);
             await AirsoftManager.PostUserToTeam(teams[0], other.UserID);
             LogIn(user);
             Settings.Edit().PutString("GameID", game.ToString()).Commit();
@@ -134,7 +155,7 @@ namespace Airsoftandroidappv2.Tests
 
             var rows = Children(Resource.Id.Theamslineair);
             var nameA = (Button)((ViewGroup)rows[0]).GetChildAt(0);
-            Assert.Equal(a + "        A:1", nameA.Text);
+            Assert.Equal("{" + a + "}        A:1", nameA.Text);
             Assert.Equal(other.Username + "\n", ((TextView)rows[1]).Text);
             Tap(nameA);
             Assert.Equal(ViewStates.Visible, rows[1].Visibility);
@@ -174,6 +195,18 @@ namespace Airsoftandroidappv2.Tests
 
             Assert.True(Instrumentation.InfoWindow(map, other.Username));
             Assert.Equal($"Icon {other.Username} is clicked", Instrumentation.TakeToasts().Single());
+
+            // a new player whose tracker has sent nothing yet, with a teammate of one location; neither has a picture
+            Users newcomer = await Player(), teammate = await Player((51.003, 4.002));
+            var (newGame, newTeams) = await Game(newcomer, Unique("C"));
+            await AirsoftManager.PostUserToTeam(newTeams[0], newcomer.UserID);
+            await AirsoftManager.PostUserToTeam(newTeams[0], teammate.UserID);
+            LogIn(newcomer);
+            Settings.Edit().PutString("GameID", newGame.ToString()).Commit();
+            Start(typeof(RadarActivity));
+            map = ((MapFragment)Top.FragmentManager.FindFragmentById(Resource.Id.map)).Map;
+            Assert.Equal((teammate.Username, 51.003, "bitmap 16x16"), map.Markers.Select(m => (m.Title, m.Position.Latitude, m.Icon.ToString())).Single());
+            Assert.Empty(Instrumentation.TakeToasts());
         }
 
         [Fact]
@@ -218,6 +251,17 @@ namespace Airsoftandroidappv2.Tests
             Assert.Equal(user.UserID, (await AirsoftManager.CheckUser(name, "new")).UserID);
             Assert.Equal((80, 80), await StoredPicture(name + "Icon"));
             Assert.Equal((640, 480), await StoredPicture(name + "Normal"));
+
+            // a picture from a gallery's own uri; then a new name alone, the picture following it
+            Tap(Resource.Id.imageViewSettings);
+            Assert.True(Instrumentation.Pick(MakePicture(320, 240), gallery: true));
+            Idle();
+            Assert.Equal((320, 240), await StoredPicture(name + "Normal"));
+            string other = Unique("renamed");
+            Type(Resource.Id.newUsername, other);
+            Tap(Resource.Id.updateSettings);
+            Assert.Equal((80, 80), await StoredPicture(other + "Icon"));
+            Assert.Equal((320, 240), await StoredPicture(other + "Normal"));
         }
 
         [Fact]

@@ -45,8 +45,8 @@ namespace Airsoftandroidappv2.Activities
             ActionBar.Title = string.Format("Connect to Tracker", Array.Empty<object>());
 
             BluetoothSocket _socket = null;
-            // Created once per OnCreate. A Thread can be started only once, so later taps skip
-            // Start while it is still alive.
+            // Created once per OnCreate and started by the first connection: its loop then reads the
+            // socket of each later tap, so later taps skip Start.
             Thread listenThread = new Thread(lstnThread);
 
             CheckDone.Click += (s, args) =>
@@ -58,6 +58,7 @@ namespace Airsoftandroidappv2.Activities
             {
                 RunOnUiThread(() => { connectButton.SetImageResource(Resource.Drawable.connect); });
 
+                myConnection.thisSocket?.Close(); // The connection of an earlier tap is done with
                 myConnection = new BluetoothConnection();
                 Toast.MakeText(this, "Establishing connection...", ToastLength.Long).Show();
                 myConnection.getAdapter(); // Start en initialiseer bluetoothadapter
@@ -65,8 +66,8 @@ namespace Airsoftandroidappv2.Activities
                 myConnection.thisAdapter.Enable();
                 myConnection.thisAdapter.StartDiscovery();
 
-                // Exceptions from lookup, pairing and bonding are swallowed, so the steps below
-                // run whether or not this block succeeded.
+                // Exceptions from lookup, pairing and bonding are swallowed; without a bonded
+                // HC-05 there is nothing to connect to.
                 try//Verkrijg apparaat in lijst, zet pairingconfirmation aan en create bond
                 {
                     myConnection.getDevice();
@@ -77,6 +78,11 @@ namespace Airsoftandroidappv2.Activities
                 catch { }
 
                 myConnection.thisAdapter.CancelDiscovery();//Cancel discovery proces om performance te verhogen
+                if (myConnection.thisDevice == null)
+                {
+                    Toast.MakeText(this, "No paired HC-05 found", ToastLength.Short).Show();
+                    return;
+                }
                 _socket = myConnection.thisDevice.CreateRfcommSocketToServiceRecord(UUID.FromString("00001101-0000-1000-8000-00805f9b34fb"));
                 myConnection.thisSocket = _socket;
 
@@ -85,21 +91,23 @@ namespace Airsoftandroidappv2.Activities
                     myConnection.thisSocket.Connect();
                     Toast.MakeText(this, "Connected to " + myConnection.thisDevice.Name, ToastLength.Short).Show();
 
-                    // Guards against starting the same Thread object twice, which would throw.
-                    if (!listenThread.IsAlive) //Start listenthread
+                    // Guards against starting the same Thread object twice, which would throw. Its
+                    // async body ends at its first await, so IsAlive tells nothing.
+                    if (listenThread.ThreadState == ThreadState.Unstarted) //Start listenthread
                     {
                         listenThread.Start();
                     }
                 }
                 catch
                 {
+                    myConnection.thisSocket.Close();
                 }
             };
         }
 
         /// <summary>
         /// Runs for the life of the thread and never exits. Any exception in one pass is caught and
-        /// the loop simply tries the next read.
+        /// the loop tries the next read a second later, from the socket of the latest tap.
         /// </summary>
         async void lstnThread()
         {
@@ -110,13 +118,12 @@ namespace Airsoftandroidappv2.Activities
                 {
                     int bytes = await myConnection.thisSocket.InputStream.ReadAsync(buffer, 0, buffer.Length);
 
-                    myConnection.thisSocket.InputStream.Close();
                     Thread.Sleep(500);
 
                     // Expected line: comma-separated fields, the first starting with "Blip" with
                     // red beginning at index 7, green next, blue with one trailing character
                     // removed, then longitude and latitude using '.' decimals.
-                    var lo = Encoding.ASCII.GetString(buffer);
+                    var lo = Encoding.ASCII.GetString(buffer, 0, bytes);
                     if (lo.Substring(0, 4) == "Blip")
                     {
                         Blip blipdata = new Blip();
@@ -168,7 +175,10 @@ namespace Airsoftandroidappv2.Activities
                     Thread.Sleep(1000);
                     lo = null;
                 }
-                catch { }
+                catch
+                {
+                    Thread.Sleep(1000);
+                }
             }
         }
 

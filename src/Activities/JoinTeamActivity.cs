@@ -103,13 +103,13 @@ namespace Airsoftandroidappv2.Activities
                     // teller counts members and is shown after "A:" on the team button.
                     teller += 1;
                     // Each username goes on its own line of the hidden list.
-                    userview.Text +=  string.Format(user.Username + "\n", Array.Empty<object>());
+                    userview.Text +=  string.Format("{0}\n", user.Username);
                 }
 
                 //het maken van een drop down menu voor alle spellen/teams
                 TeamNameButton = new Button(this);
                 // Example: team "Alpha" with 3 members shows "Alpha        A:3".
-                TeamNameButton.Text = string.Format(team.TeamName + "        A:{0}", teller);
+                TeamNameButton.Text = string.Format("{0}        A:{1}", team.TeamName, teller);
                 TeamNameButton.TextSize = 18;
                 TeamNameButton.SetTextColor(Android.Graphics.Color.ParseColor("#FFFFFF"));
                 TeamNameButton.SetBackgroundColor(Android.Graphics.Color.ParseColor("#1E392A"));

@@ -39,7 +39,8 @@ namespace Airsoftandroidappv2.Activities
                     Intent intent = new Intent(this, typeof(BluetoothActivity));
                     ISharedPreferencesEditor edit = settings.Edit();
                     edit.PutString("Username", user.Username);
-                    edit.PutString("Password", password.Text);
+                    // The password is kept nowhere once it has logged in; registering hands it to this screen only.
+                    edit.Remove("Password");
                     edit.PutString("UserID", (user.UserID).ToString());
                     edit.Commit();
                     this.StartActivity(typeof(BluetoothActivity));

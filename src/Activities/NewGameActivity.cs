@@ -96,7 +96,7 @@ namespace Airsoftandroidappv2.Activities
                 textView2.TextSize = 24;
                 string nameteam = TeamName.Text;
                 string colorstring = picker.SelectedItem.ToString();
-                textView2.Text = String.Format("Team: " + nameteam, new object[] { });
+                textView2.Text = String.Format("Team: {0}", nameteam);
 
                 //create the team on the server
                 Guid TeamId = await AirsoftManager.PostTeam(nameteam, colorstring);

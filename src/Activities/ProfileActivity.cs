@@ -88,6 +88,7 @@ namespace Airsoftandroidappv2.Activities
                             editor.Commit();
                             await AirsoftManager.RenameBlobAsync(currentusername + "Icon", username + "Icon");
                             await AirsoftManager.RenameBlobAsync(currentusername + "Normal", username + "Normal");
+                            currentusername = username;
                         }
                         else {
                             newusername.Error = "Username already exists";
@@ -109,6 +110,9 @@ namespace Airsoftandroidappv2.Activities
                         Toast.MakeText(this, "Saving your settings...", ToastLength.Long).Show();
                         editor.PutString("Username", username);
                         editor.Commit();
+                        await AirsoftManager.RenameBlobAsync(currentusername + "Icon", username + "Icon");
+                        await AirsoftManager.RenameBlobAsync(currentusername + "Normal", username + "Normal");
+                        currentusername = username;
                     }
                     else
                     {
@@ -124,6 +128,10 @@ namespace Airsoftandroidappv2.Activities
                         Toast.MakeText(this, "Saving your settings...", ToastLength.Long).Show();
                         await AirsoftManager.PutPassword(password, Guid.Parse(userid));
                     }
+                    else
+                    {
+                        newpassword.Error = "Passwords do not match";
+                    }
                 }
             };
         }
@@ -136,7 +144,7 @@ namespace Airsoftandroidappv2.Activities
                 ISharedPreferences settings = Android.App.Application.Context.GetSharedPreferences("AirsoftAndroidApp", FileCreationMode.Private);
                 var username = settings.GetString("Username", null);
 
-                var blob = await AirsoftManager.DownloadSingleBlob(string.Format(username + "Normal"));
+                var blob = await AirsoftManager.DownloadSingleBlob(string.Format("{0}Normal", username));
 
                 Android.Graphics.Drawables.Drawable image = new Android.Graphics.Drawables.BitmapDrawable(
                     BitmapFactory.DecodeByteArray(blob, 0, blob.Length));
@@ -184,7 +192,8 @@ namespace Airsoftandroidappv2.Activities
                 {
                     cursor.MoveToFirst();
                     String document_id = cursor.GetString(0);
-                    document_id = document_id.Split(':')[1];
+                    // A documents provider's id is "image:<id>"; a gallery's own uri gives the bare MediaStore id.
+                    document_id = document_id.Substring(document_id.LastIndexOf(':') + 1);
                     cursor.Close();
 
                     using (ICursor cursor2 = ContentResolver.Query(Android.Provider.MediaStore.Images.Media.ExternalContentUri, null, "_id = ? ", new String[] { document_id }, null))

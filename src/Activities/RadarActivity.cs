@@ -16,6 +16,7 @@ using Android.Runtime;
 using Airsoftandroidappv2.Model;
 using GeoCoordinatePortable;
 using System.Net.Http;
+using Microsoft.WindowsAzure.Storage;
 
 namespace Airsoftandroidappv2.Activities
 {
@@ -32,6 +33,7 @@ namespace Airsoftandroidappv2.Activities
             map = googleMap;
             istr = Assets.Open("markericon2.bmp");
             markerBitmap = BitmapFactory.DecodeStream(istr);
+            istr.Close();
             markericon = BitmapDescriptorFactory.FromBitmap(markerBitmap);
 
             googleMap.UiSettings.ZoomControlsEnabled = true;
@@ -59,23 +61,47 @@ namespace Airsoftandroidappv2.Activities
             usersinteam = await AirsoftManager.GetUsersFromTeam(data);
 
 
-            PlayerLocation loc = await AirsoftManager.GetLocationData(Guid.Parse(userID));
+            LatLng test;
+            try
+            {
+                PlayerLocation loc = await AirsoftManager.GetLocationData(Guid.Parse(userID));
 
-            LatLng test = new LatLng(loc.Latitude, loc.Longitude);
+                test = new LatLng(loc.Latitude, loc.Longitude);
 
-            map.MoveCamera(CameraUpdateFactory.NewLatLngZoom(test, 17));
+                map.MoveCamera(CameraUpdateFactory.NewLatLngZoom(test, 17));
+            }
+            catch (HttpRequestException)
+            {
+                // no location of the user's own yet: the camera stays where it is
+            }
 
 
             foreach (var user in usersinteam)
             {
-                PlayerLocation location = await AirsoftManager.GetLocationData(user.UserID);
+                PlayerLocation location;
+                try
+                {
+                    location = await AirsoftManager.GetLocationData(user.UserID);
+                }
+                catch (HttpRequestException)
+                {
+                    // a player whose tracker has sent nothing yet has no marker
+                    continue;
+                }
                 test = new LatLng(location.Latitude, location.Longitude);
 
+                // a player with no profile picture gets the plain marker icon
+                BitmapDescriptor imagedes = markericon;
+                try
+                {
+                    var blob = await AirsoftManager.DownloadSingleBlob(user.Username + "Icon");
 
-                var blob = await AirsoftManager.DownloadSingleBlob(user.Username + "Icon");
-
-                Bitmap image = BitmapFactory.DecodeByteArray(blob, 0, blob.Length);
-                BitmapDescriptor imagedes = BitmapDescriptorFactory.FromBitmap(image);
+                    Bitmap image = BitmapFactory.DecodeByteArray(blob, 0, blob.Length);
+                    imagedes = BitmapDescriptorFactory.FromBitmap(image);
+                }
+                catch (StorageException)
+                {
+                }
 
                 MarkerOptions makeroptions = new MarkerOptions();
 
@@ -146,7 +172,11 @@ namespace Airsoftandroidappv2.Activities
 
             Users me = await AirsoftManager.GetUserInfo(username);
             List<PlayerLocation> Locations = await AirsoftManager.GetLatest2Locations(me.UserID);
-
+            // a distance needs two locations
+            if (Locations.Count < 2)
+            {
+                return;
+            }
 
             GeoCoordinate sCoord = new GeoCoordinate(Locations[0].Latitude, Locations[0].Longitude);
             GeoCoordinate eCoord = new GeoCoordinate(Locations[1].Latitude, Locations[1].Longitude);

@@ -69,7 +69,7 @@ namespace Airsoftandroidappv2.Activities
                 {
                     if(person.TeamName == team)
                     {
-                        TeamUsersView.Text += string.Format( person.Username+"\n");
+                        TeamUsersView.Text += string.Format("{0}\n", person.Username);
                     }
                 }
                 ll.AddView(TeamUsersView);

@@ -69,19 +69,64 @@ namespace Android.Bluetooth
 
         public void Close() => InputStream?.Close();
 
-        /// <summary>Reads the tracker's file. A read after Close fails, as on Android, after a pause, so that a loop that
-        /// retries at once does not spin a core here.</summary>
-        sealed class TrackerStream : FileStream
+        /// <summary>Sends the tracker's file a line a read, as the tracker sends each message, then each line appended to
+        /// it; a read waits for the next line. As on Android, a read fails with an IOException once the socket is closed,
+        /// and a pending one fails at the close.</summary>
+        sealed class TrackerStream : Stream
         {
-            internal TrackerStream(string path) : base(path, FileMode.Open, FileAccess.Read)
+            readonly StreamReader lines;
+            readonly CancellationTokenSource closed = new CancellationTokenSource();
+
+            internal TrackerStream(string path)
             {
+                lines = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
             }
+
+            public override bool CanRead => !closed.IsCancellationRequested;
+
+            public override bool CanSeek => false;
+
+            public override bool CanWrite => false;
+
+            public override long Length => throw new NotSupportedException();
+
+            public override long Position { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
 
             public override async Task<int> ReadAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken)
             {
-                await Task.Delay(CanRead ? 1 : 100, cancellationToken);
-                return await base.ReadAsync(buffer, offset, count, cancellationToken);
+                try
+                {
+                    string line;
+                    while ((line = lines.ReadLine()) == null)
+                    {
+                        await Task.Delay(100, closed.Token);
+                    }
+                    return System.Text.Encoding.ASCII.GetBytes(line + "\n", 0, Math.Min(line.Length + 1, count), buffer, offset);
+                }
+                catch (Exception e) when (e is OperationCanceledException || e is ObjectDisposedException)
+                {
+                    throw new IOException("socket closed");
+                }
             }
+
+            public override int Read(byte[] buffer, int offset, int count) => ReadAsync(buffer, offset, count).GetAwaiter().GetResult();
+
+            protected override void Dispose(bool disposing)
+            {
+                closed.Cancel();
+                lines.Dispose();
+                base.Dispose(disposing);
+            }
+
+            public override void Flush()
+            {
+            }
+
+            public override long Seek(long offset, SeekOrigin origin) => throw new NotSupportedException();
+
+            public override void SetLength(long value) => throw new NotSupportedException();
+
+            public override void Write(byte[] buffer, int offset, int count) => throw new NotSupportedException();
         }
     }
 }

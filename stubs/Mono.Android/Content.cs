@@ -45,6 +45,8 @@ namespace Android.Content
     {
         ISharedPreferencesEditor PutString(string key, string value);
 
+        ISharedPreferencesEditor Remove(string key);
+
         bool Commit();
     }
 
@@ -72,10 +74,18 @@ namespace Android.Content
                 return this;
             }
 
+            /// <summary>As on Android, a null value removes the key.</summary>
+            public ISharedPreferencesEditor Remove(string key) => PutString(key, null);
+
             public bool Commit()
             {
                 foreach (var change in changes)
                 {
+                    if (change.Value == null)
+                    {
+                        store.values.TryRemove(change.Key, out _);
+                        continue;
+                    }
                     store.values[change.Key] = change.Value;
                 }
                 return true;
@@ -104,16 +114,17 @@ namespace Android.Content
         public static Intent CreateChooser(Intent target, string title) => target;
     }
 
-    /// <summary>Answers the app's two queries about a picked image: its document id, then MediaStore's path of that id.</summary>
+    /// <summary>Answers the app's queries about a picked image: a documents provider's row gives its document id, and
+    /// MediaStore's row (a gallery's uri, or the table queried by id) gives the id and the file's path.</summary>
     public class ContentResolver
     {
         public ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
         {
             string text = uri.ToString();
-            if (text == MediaStore.Images.Media.ExternalContentUri.ToString())
+            if (text.StartsWith(MediaStore.Images.Media.ExternalContentUri.ToString()))
             {
-                string path = Instrumentation.Picked[int.Parse(selectionArgs[0]) - 1];
-                return new Cursor(new[] { "_id", "_data" }, new[] { selectionArgs[0], path });
+                string id = selectionArgs?[0] ?? text.Substring(text.LastIndexOf('/') + 1);
+                return new Cursor(new[] { "_id", "_data" }, new[] { id, Instrumentation.Picked[int.Parse(id) - 1] });
             }
             return new Cursor(new[] { "document_id" }, new[] { System.Uri.UnescapeDataString(text.Substring(text.LastIndexOf('/') + 1)) });
         }

@@ -215,8 +215,9 @@ namespace Android.App
             chooser = (activity, requestCode);
         }
 
-        /// <summary>Answers the image chooser that an activity waits on with a file, as the gallery does; false when none waits.</summary>
-        public static bool Pick(string file)
+        /// <summary>Answers the image chooser that an activity waits on with a file, by a documents provider's uri, or as a
+        /// gallery app does by MediaStore's own; false when none waits.</summary>
+        public static bool Pick(string file, bool gallery = false)
         {
             if (chooser == null)
             {
@@ -225,7 +226,8 @@ namespace Android.App
             var (activity, requestCode) = chooser.Value;
             chooser = null;
             Picked.Add(Path.GetFullPath(file));
-            var data = new Intent { Data = Android.Net.Uri.Parse("content://com.android.providers.media.documents/document/image%3A" + Picked.Count) };
+            var data = new Intent { Data = Android.Net.Uri.Parse(gallery ? Android.Provider.MediaStore.Images.Media.ExternalContentUri + "/" + Picked.Count
+                : "content://com.android.providers.media.documents/document/image%3A" + Picked.Count) };
             Post(() => activity.OnActivityResult(requestCode, Result.Ok, data));
             return true;
         }
