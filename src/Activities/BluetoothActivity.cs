@@ -58,7 +58,7 @@ namespace Airsoftandroidappv2.Activities
             {
                 RunOnUiThread(() => { connectButton.SetImageResource(Resource.Drawable.connect); });
 
-                myConnection.thisSocket?.Close(); // The connection of an earlier tap is done with
+                myConnection.thisSocket?.Close(); // Closes the connection of an earlier tap
                 myConnection = new BluetoothConnection();
                 Toast.MakeText(this, "Establishing connection...", ToastLength.Long).Show();
                 myConnection.getAdapter(); // Start en initialiseer bluetoothadapter
