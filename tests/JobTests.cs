@@ -34,11 +34,7 @@ namespace Airsoftandroidappv2.Tests
             Assert.NotNull(await AirsoftManager.CheckUser(name, "secret"));
 
             // stored salted: the same password twice gives two hashes, neither the one sent
-            Start(typeof(RegisterActivity));
-            Type(Resource.Id.usernameRegister, name + "2");
-            Type(Resource.Id.passwordRegister, "secret");
-            Type(Resource.Id.passwordRegisterRe, "secret");
-            Tap(Resource.Id.buttonRegisterUser);
+            await AirsoftManager.PostUser(name + "2", "secret");
             var stored = JObject.Parse(File.ReadAllText(Environment.GetEnvironmentVariable("AIRSOFT_DATA")))["Users"]
                 .Where(u => ((string)u["Username"]).StartsWith(name)).Select(u => (string)u["Password"]).ToList();
             Assert.Equal(2, stored.Distinct().Count());
