@@ -42,7 +42,7 @@ namespace Airsoftandroidappv2.Activities
 
             Android.Widget.Toolbar toolbar = FindViewById<Android.Widget.Toolbar>(Resource.Id.toolbar1);
             SetActionBar(toolbar);
-            ActionBar.Title = string.Format("Connect to Tracker", Array.Empty<object>());
+            ActionBar.Title = string.Format("Connect to Tracker");
 
             BluetoothSocket _socket = null;
             // Created once per OnCreate and started by the first connection: its loop then reads the

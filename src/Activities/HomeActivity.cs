@@ -35,7 +35,7 @@ namespace Airsoftandroidappv2.Activities
             ISharedPreferences settings = Application.Context.GetSharedPreferences("AirsoftAndroidApp", FileCreationMode.Private);
             string username = settings.GetString("Username", null);
 
-            ActionBar.Title = string.Format("Dashboard", Array.Empty<object>());
+            ActionBar.Title = string.Format("Dashboard");
             TitleText.Text = username;
 
             Toast.MakeText(this, "Getting your current profile picture...", ToastLength.Short).Show();

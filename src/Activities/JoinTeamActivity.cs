@@ -26,7 +26,7 @@ namespace Airsoftandroidappv2.Activities
             Android.Widget.Toolbar toolbar = FindViewById<Android.Widget.Toolbar>(Resource.Id.toolbar1);
             SetActionBar(toolbar);
 
-            ActionBar.Title = string.Format("Join Team", Array.Empty<object>());
+            ActionBar.Title = string.Format("Join Team");
 
             GetUsersAndTeams();
         }

@@ -27,7 +27,7 @@ namespace Airsoftandroidappv2.Activities
             Android.Widget.Toolbar toolbar = FindViewById<Android.Widget.Toolbar>(Resource.Id.toolbar1);
             SetActionBar(toolbar);
 
-            ActionBar.Title = string.Format("Leaderboard", Array.Empty<object>());
+            ActionBar.Title = string.Format("Leaderboard");
 
             ToggleButton toggle = (ToggleButton)FindViewById(Resource.Id.KmOrFlag);
 
