@@ -123,13 +123,13 @@ namespace Airsoftandroidappv2.Activities
                     // Expected line: comma-separated fields, the first starting with "Blip" with
                     // red beginning at index 7, green next, blue with one trailing character
                     // removed, then longitude and latitude using '.' decimals.
-                    var lo = Encoding.ASCII.GetString(buffer, 0, bytes);
-                    if (lo.Substring(0, 4) == "Blip")
+                    var line = Encoding.ASCII.GetString(buffer, 0, bytes);
+                    if (line.Substring(0, 4) == "Blip")
                     {
                         Blip blipdata = new Blip();
                         Thread.Sleep(200);
 
-                        string[] values = lo.Split(',');
+                        string[] values = line.Split(',');
                         blipdata.rgbColor[0] = int.Parse(values[0].Substring(7));
                         blipdata.rgbColor[1] = int.Parse(values[1]);
                         blipdata.rgbColor[2] = int.Parse(values[2].Remove(values[2].Length - 1));
@@ -173,7 +173,7 @@ namespace Airsoftandroidappv2.Activities
                     }
 
                     Thread.Sleep(1000);
-                    lo = null;
+                    line = null;
                 }
                 catch
                 {

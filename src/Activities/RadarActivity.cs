@@ -61,14 +61,14 @@ namespace Airsoftandroidappv2.Activities
             usersinteam = await AirsoftManager.GetUsersFromTeam(data);
 
 
-            LatLng test;
+            LatLng position;
             try
             {
                 PlayerLocation loc = await AirsoftManager.GetLocationData(Guid.Parse(userID));
 
-                test = new LatLng(loc.Latitude, loc.Longitude);
+                position = new LatLng(loc.Latitude, loc.Longitude);
 
-                map.MoveCamera(CameraUpdateFactory.NewLatLngZoom(test, 17));
+                map.MoveCamera(CameraUpdateFactory.NewLatLngZoom(position, 17));
             }
             catch (HttpRequestException)
             {
@@ -88,7 +88,7 @@ namespace Airsoftandroidappv2.Activities
                     // a player whose tracker has sent nothing yet has no marker
                     continue;
                 }
-                test = new LatLng(location.Latitude, location.Longitude);
+                position = new LatLng(location.Latitude, location.Longitude);
 
                 // a player with no profile picture gets the plain marker icon
                 BitmapDescriptor imagedes = markericon;
@@ -105,7 +105,7 @@ namespace Airsoftandroidappv2.Activities
 
                 MarkerOptions makeroptions = new MarkerOptions();
 
-                makeroptions.SetPosition(new LatLng(test.Latitude, test.Longitude));
+                makeroptions.SetPosition(new LatLng(position.Latitude, position.Longitude));
 
                 makeroptions.SetIcon(imagedes);
                 makeroptions.SetTitle(user.Username);

@@ -265,8 +265,8 @@ namespace Airsoftandroidappv2.Model
             List<Teams> Teams = new List<Teams>();
             List<Users> UserInfo = new List<Users>();
 
-            List<UsersInTeam> x = new List<UsersInTeam>();
-            List<UsersInTeam> y = new List<UsersInTeam>();
+            List<UsersInTeam> userteams = new List<UsersInTeam>();
+            List<UsersInTeam> usersinteams = new List<UsersInTeam>();
 
 
             string ids = "";
@@ -277,13 +277,13 @@ namespace Airsoftandroidappv2.Model
                 try
                 {
                     string result = await client.GetStringAsync(url);
-                    x = JsonConvert.DeserializeObject<List<UsersInTeam>>(result);
+                    userteams = JsonConvert.DeserializeObject<List<UsersInTeam>>(result);
 
                     int teller = 0;
-                    foreach (var user in x)
+                    foreach (var user in userteams)
                     {
                         teller++;
-                        if (teller != x.Count)
+                        if (teller != userteams.Count)
                         {
                             ids += $@"{user.TeamID.ToString()},";
 
@@ -299,7 +299,7 @@ namespace Airsoftandroidappv2.Model
                 }
                 catch (Exception ex)
                 {
-                    return y;
+                    return usersinteams;
                 }
             }
 
@@ -311,7 +311,7 @@ namespace Airsoftandroidappv2.Model
                 {
                     string result = await client.GetStringAsync(url);
 
-                    y = JsonConvert.DeserializeObject<List<UsersInTeam>>(result);
+                    usersinteams = JsonConvert.DeserializeObject<List<UsersInTeam>>(result);
                 }
                 catch (Exception ex)
                 {
@@ -320,7 +320,7 @@ namespace Airsoftandroidappv2.Model
 
 
 
-            return y;
+            return usersinteams;
         }
 
         #endregion
@@ -493,7 +493,7 @@ namespace Airsoftandroidappv2.Model
         public static async Task<Guid> PostGame(Guid userid)
         {
             Guid id = Guid.NewGuid();
-            Game usertoteam = new Game()
+            Game newgame = new Game()
             {
                 GameID = id,
                 Date = DateTime.Now,
@@ -506,7 +506,7 @@ namespace Airsoftandroidappv2.Model
                 string url =
                     $@"{Api}/Game/?code=FUNCTION_KEY";
 
-                var response = await client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(usertoteam), Encoding.UTF8, "application/json"));
+                var response = await client.PostAsync(url, new StringContent(JsonConvert.SerializeObject(newgame), Encoding.UTF8, "application/json"));
 
                 return id;
 
