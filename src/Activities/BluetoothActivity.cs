@@ -44,7 +44,6 @@ namespace Airsoftandroidappv2.Activities
             SetActionBar(toolbar);
             ActionBar.Title = string.Format("Connect to Tracker");
 
-            BluetoothSocket _socket = null;
             // Created once per OnCreate and started by the first connection: its loop then reads the
             // socket of each later tap, so later taps skip Start.
             Thread listenThread = new Thread(lstnThread);
@@ -83,8 +82,7 @@ namespace Airsoftandroidappv2.Activities
                     Toast.MakeText(this, "No paired HC-05 found", ToastLength.Short).Show();
                     return;
                 }
-                _socket = myConnection.thisDevice.CreateRfcommSocketToServiceRecord(UUID.FromString("00001101-0000-1000-8000-00805f9b34fb"));
-                myConnection.thisSocket = _socket;
+                myConnection.thisSocket = myConnection.thisDevice.CreateRfcommSocketToServiceRecord(UUID.FromString("00001101-0000-1000-8000-00805f9b34fb"));
 
                 try
                 {

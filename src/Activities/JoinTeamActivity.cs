@@ -37,7 +37,7 @@ namespace Airsoftandroidappv2.Activities
         /// </summary>
         private async void GetUsersAndTeams()
         {
-            List<TeamGameData> TeamsInGame = new List<TeamGameData>(); ;
+            List<TeamGameData> TeamsInGame = new List<TeamGameData>();
 
             ISharedPreferences settings = Application.Context.GetSharedPreferences("AirsoftAndroidApp", FileCreationMode.Private);
             string GameID = settings.GetString("GameID", null);

@@ -24,7 +24,7 @@ namespace Airsoftandroidappv2.Activities
             EditText username = FindViewById<EditText>(Resource.Id.EditTextUsername);
             EditText password = FindViewById<EditText>(Resource.Id.EditTextPassword);
             ISharedPreferences settings = Application.Context.GetSharedPreferences("AirsoftAndroidApp", FileCreationMode.Private);
-            string savedusername = settings.GetString("Username", null); ;
+            string savedusername = settings.GetString("Username", null);
             string savedpassword = settings.GetString("Password", null);
             username.Text = savedusername;
             password.Text = savedpassword;
@@ -36,12 +36,11 @@ namespace Airsoftandroidappv2.Activities
                 Users user = await AirsoftManager.CheckUser(username.Text, password.Text);
                 if (user != null)
                 {
-                    Intent intent = new Intent(this, typeof(BluetoothActivity));
                     ISharedPreferencesEditor edit = settings.Edit();
                     edit.PutString("Username", user.Username);
                     // The password is kept nowhere once it has logged in; registering hands it to this screen only.
                     edit.Remove("Password");
-                    edit.PutString("UserID", (user.UserID).ToString());
+                    edit.PutString("UserID", user.UserID.ToString());
                     edit.Commit();
                     this.StartActivity(typeof(BluetoothActivity));
                 }

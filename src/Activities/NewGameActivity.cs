@@ -47,8 +47,6 @@ namespace Airsoftandroidappv2.Activities
 
                 //Add relation betweeen team and game
                 ISharedPreferencesEditor edit = settings.Edit();
-                string teamidstring = gameid.ToString();
-                string gamestring = gameid.ToString();
                 edit.PutString("GameID", gameid.ToString());
                 edit.Commit();
                 foreach (var teamid in teamids)
@@ -75,7 +73,6 @@ namespace Airsoftandroidappv2.Activities
             WindowManagerLayoutParams wmlp = new WindowManagerLayoutParams();
             wmlp.Width = WindowManagerLayoutParams.WrapContent;
             wmlp.Height = WindowManagerLayoutParams.WrapContent;
-            SystemUiFlags uioptions = SystemUiFlags.Fullscreen;
             dialog.Window.Attributes = wmlp;
 
             EditText TeamName = (EditText)dialog.FindViewById(Resource.Id.teamnameEditText);

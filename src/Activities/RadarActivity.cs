@@ -105,7 +105,7 @@ namespace Airsoftandroidappv2.Activities
 
                 MarkerOptions makeroptions = new MarkerOptions();
 
-                makeroptions.SetPosition(new LatLng(position.Latitude, position.Longitude));
+                makeroptions.SetPosition(position);
 
                 makeroptions.SetIcon(imagedes);
                 makeroptions.SetTitle(user.Username);
@@ -134,7 +134,6 @@ namespace Airsoftandroidappv2.Activities
             
             base.OnCreate(savedInstanceState);
 
-            AssetManager a = Assets;
 
             SetContentView(Resource.Layout.RadarActivity);
 

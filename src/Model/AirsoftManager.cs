@@ -262,8 +262,6 @@ namespace Airsoftandroidappv2.Model
         {
 
 
-            List<Teams> Teams = new List<Teams>();
-            List<Users> UserInfo = new List<Users>();
 
             List<UsersInTeam> userteams = new List<UsersInTeam>();
             List<UsersInTeam> usersinteams = new List<UsersInTeam>();
@@ -753,7 +751,6 @@ namespace Airsoftandroidappv2.Model
 
         public static async Task<byte[]> DownloadSingleBlob(string username)
         {
-            Dictionary<string, Bitmap> blobDictionary = new Dictionary<string, Bitmap>();
 
             CloudStorageAccount storageAccount = CloudStorageAccount.Parse(Storage);
             CloudBlobClient blobClient = storageAccount.CreateCloudBlobClient();
@@ -762,7 +759,6 @@ namespace Airsoftandroidappv2.Model
 
 
            
-            var allBlobsList = new List<string>();
 
             CloudBlob blob = container.GetBlobReference($"{username}.jpg");
 
@@ -794,8 +790,7 @@ namespace Airsoftandroidappv2.Model
                 sb.Append(result[i].ToString("x2"));
             }
 
-            input = sb.ToString();
-            return input;
+            return sb.ToString();
 
         }
     }

@@ -29,12 +29,6 @@ namespace Android.Views
         Center = 17,
     }
 
-    [Flags]
-    public enum SystemUiFlags
-    {
-        Fullscreen = 4,
-    }
-
     public class View
     {
         public View(Context context)
